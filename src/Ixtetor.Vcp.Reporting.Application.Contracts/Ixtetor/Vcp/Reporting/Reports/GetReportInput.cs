@@ -1,0 +1,7 @@
+namespace Ixtetor.Vcp.Reporting.Reports
+{
+    public class GetReportInput
+    {
+        public string Name { get; set; }
+    }
+}
