@@ -1,0 +1,6 @@
+namespace Ixtetor.Vcp.Reporting.GlobalFeatures
+{
+    public class ReportDesignFeature
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Ixtetor.Vcp.Reporting
+{
+    public interface IVcpReportManager
+    {
+        List<VcpReportGroup> GetGroups(bool includeEmpty);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ixtetor.Vcp.Reporting.Localization
+{
+    public class VcpReportingResource
+    {
+    }
+}

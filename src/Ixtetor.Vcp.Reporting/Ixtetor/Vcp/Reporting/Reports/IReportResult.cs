@@ -1,0 +1,6 @@
+namespace Ixtetor.Vcp.Reporting.Reports
+{
+    public interface IReportResult
+    {
+    }
+}

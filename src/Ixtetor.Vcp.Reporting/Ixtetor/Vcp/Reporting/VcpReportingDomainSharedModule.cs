@@ -1,0 +1,9 @@
+using Ixtetor.Vcp.Modularity;
+
+namespace Ixtetor.Vcp.Reporting
+{
+    public class VcpReportingDomainSharedModule : VcpModule
+    {
+
+    }
+}
