@@ -9,7 +9,7 @@ namespace Ixtetor.Vcp.Application.Dtos
     {
         public int SkipCount { get; set; }
 
-        public int MaxResultCount { get; set; } = 10;
+        public int MaxResultCount { get; set; }
     }
 
     public class PagedResultDto<T>
@@ -39,8 +39,6 @@ namespace Ixtetor.Vcp.Application.Dtos
             : base(totalCount, items)
         {
         }
-
-        public Dictionary<string, object> ExtraProperties { get; set; } = new();
     }
 }
 
@@ -48,7 +46,6 @@ namespace Ixtetor.Vcp.Data
 {
     public interface IHasExtraProperties
     {
-        Dictionary<string, object> ExtraProperties { get; }
     }
 }
 

@@ -28,13 +28,11 @@ namespace Ixtetor.Vcp.Authorization.Permissions
         PermissionGroupDefinition GetGroupOrNull(string name);
     }
 
-    // The host's part: every provider's Define, then every PostDefine; the groups are kept.
     public class PermissionDefinitionContext : IPermissionDefinitionContext
     {
         public PermissionDefinitionContext(IServiceProvider serviceProvider, IEnumerable<PermissionDefinitionProvider> providers)
         {
             ServiceProvider = serviceProvider;
-            providers = providers.ToList();
             foreach (var provider in providers)
             {
                 provider.Define(this);
@@ -58,7 +56,7 @@ namespace Ixtetor.Vcp.Authorization.Permissions
 
         public PermissionGroupDefinition GetGroup(string name)
         {
-            return GetGroupOrNull(name) ?? throw new InvalidOperationException("There is no permission group named " + name);
+            return Groups[name];
         }
 
         public PermissionGroupDefinition GetGroupOrNull(string name)

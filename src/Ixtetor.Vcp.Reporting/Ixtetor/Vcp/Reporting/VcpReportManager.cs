@@ -14,7 +14,7 @@ namespace Ixtetor.Vcp.Reporting
 
         public VcpReportManager(IConfiguration configuration)
         {
-            _groups = configuration.GetSection("Reporting:Groups").Get<List<VcpReportGroup>>() ?? new List<VcpReportGroup>();
+            _groups = configuration.GetSection("Reporting:Groups").Get<List<VcpReportGroup>>() ?? new();
         }
 
         public List<VcpReportGroup> GetGroups(bool includeEmpty)

@@ -30,10 +30,7 @@ namespace Ixtetor.Vcp.Reporting.Reports
         {
             var reports = GetAllReports();
 
-            return Task.FromResult(new PagedResultDto<VcpReportInfo>(
-                reports.Count,
-                reports.Skip(input.SkipCount).Take(input.MaxResultCount).ToList()
-            ));
+            return Task.FromResult(new PagedResultDto<VcpReportInfo>(reports.Count, reports.Skip(input.SkipCount).Take(input.MaxResultCount).ToList()));
         }
 
         public Task<VcpReportInfo> GetReportAsync(GetReportInput input)
@@ -52,12 +49,7 @@ namespace Ixtetor.Vcp.Reporting.Reports
         {
             var report = _reportManager.FindReport(name);
 
-            if (report is null)
-            {
-                return Task.FromResult(new FindReportResultDto());
-            }
-
-            return Task.FromResult(new FindReportResultDto
+            return Task.FromResult(report is null ? new FindReportResultDto() : new FindReportResultDto
             {
                 Success = true,
                 Report = report,
