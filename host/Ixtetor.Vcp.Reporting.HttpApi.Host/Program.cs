@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Security.Claims;
 using Ixtetor.Vcp.Application.Dtos;
 using Ixtetor.Vcp.Authorization.Permissions;
@@ -8,9 +7,6 @@ using Ixtetor.Vcp.Reporting.Permissions;
 using Ixtetor.Vcp.Reporting.Reports;
 using Ixtetor.Vcp.Reporting.Samples;
 using Microsoft.AspNetCore.Authentication.BearerToken;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.DependencyInjection;
 
 var builder = WebApplication.CreateBuilder(args);
 
@@ -48,7 +44,7 @@ api.MapGet("reports", (IVcpReportsAppService service, int skipCount = 0, int max
 api.MapGet("reports/{name}", (IVcpReportsAppService service, string name) => service.GetReportAsync(new GetReportInput { Name = name }));
 api.MapGet("reports/{name}/content", (IVcpReportsAppService service, string name) => service.GetReportContentAsync(name));
 api.MapGet("reports/find/{name}", (IVcpReportsAppService service, string name) => service.FindReportByNameAsync(name));
-api.MapPost("reports/{name}", (IVcpReportsAppService service, string name, HttpRequest request) => service.CreateOrUpdateAsync(name, new RemoteStreamContent(request.Body)));
+api.MapPost("reports/{name}", (IVcpReportsAppService service, string name, HttpRequest request) => service.CreateOrUpdateAsync(name, new RemoteStreamContent(request.Body))).RequireAuthorization();
 api.MapGet("reports/permissions/{reportProviderTypeName}", (IVcpReportsAppService service, string reportProviderTypeName) => service.GetPermissionsAsync(reportProviderTypeName));
 api.MapGet("sample", (ISampleAppService service) => service.GetAsync());
 api.MapGet("sample/authorized", (ISampleAppService service) => service.GetAuthorizedAsync()).RequireAuthorization();

@@ -113,8 +113,6 @@ namespace Ixtetor.Vcp.MultiTenancy
 {
     public enum MultiTenancySides
     {
-        Tenant,
-        Host,
         Both
     }
 }

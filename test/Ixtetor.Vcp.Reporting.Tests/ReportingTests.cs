@@ -1,11 +1,5 @@
-using System;
-using System.IO;
-using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Http.Json;
-using System.Text;
-using System.Threading.Tasks;
 using Ixtetor.Vcp.Application.Dtos;
 using Ixtetor.Vcp.Authorization.Permissions;
 using Ixtetor.Vcp.Content;
@@ -34,6 +28,12 @@ namespace Ixtetor.Vcp.Reporting
         private Task<T> GetAsync<T>(string path)
         {
             return _factory.CreateClient().GetFromJsonAsync<T>(Api + path);
+        }
+
+        private static async Task SignInAsync(HttpClient client)
+        {
+            var token = await (await client.PostAsync("/connect/token?userName=alice", null)).Content.ReadFromJsonAsync<AccessTokenResponse>();
+            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token.AccessToken);
         }
 
         [Fact]
@@ -73,9 +73,11 @@ namespace Ixtetor.Vcp.Reporting
             Assert.False((await GetAsync<FindReportResultDto>("reports/find/unknown")).Success);
             Assert.False((await GetAsync<FindReportResultDto>("reports/find/INVOICE")).IsActive);
 
+            Assert.Equal(HttpStatusCode.Unauthorized, (await client.PostAsync(Api + "reports/invoice", null)).StatusCode);
+            await SignInAsync(client);
             await client.PostAsync(Api + "reports/invoice", new StringContent("<layout/>"));
 
-            Assert.Equal("<layout/>", Encoding.UTF8.GetString((await GetAsync<GetReportResult>("reports/Invoice/content")).Content));
+            Assert.Equal("<layout/>"u8.ToArray(), (await GetAsync<GetReportResult>("reports/Invoice/content")).Content);
             Assert.True((await GetAsync<FindReportResultDto>("reports/find/INVOICE")).IsActive);
         }
 
@@ -93,8 +95,7 @@ namespace Ixtetor.Vcp.Reporting
             Assert.Equal(3, (await GetAsync<SampleDto>("sample")).Value);
             Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync(Api + "sample/authorized")).StatusCode);
 
-            var token = await (await client.PostAsync("/connect/token?userName=alice", null)).Content.ReadFromJsonAsync<AccessTokenResponse>();
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token.AccessToken);
+            await SignInAsync(client);
             Assert.Equal(3, (await client.GetFromJsonAsync<SampleDto>(Api + "sample/authorized")).Value);
         }
 
