@@ -39,11 +39,11 @@ public class VcpReportingPermissionDefinitionProvider : PermissionDefinitionProv
                 continue;
             }
 
-            foreach (var reportId in group.Reports.Where(x => !string.IsNullOrWhiteSpace(x.PermissionName)))
+            foreach (var report in group.Reports.Where(x => !string.IsNullOrWhiteSpace(x.PermissionName)))
             {
                 groupRootPermission.AddChild(
-                    reportId.PermissionName,
-                    reportId.GetDisplayName(),
+                    report.PermissionName,
+                    report.GetDisplayName(),
                     MultiTenancySides.Both
                 );
             }
