@@ -71,13 +71,13 @@ public class VcpReportingPermissionDefinitionProvider : PermissionDefinitionProv
         return (moduleGroup, GetOrAddPermission(moduleReportsPermission, group.PermissionName, group.GetDisplayName()));
     }
 
-    private PermissionDefinition GetOrAddPermissionParent(PermissionGroupDefinition groupPerm, string permName, ILocalizableString displayName)
+    private PermissionDefinition GetOrAddPermissionParent(PermissionGroupDefinition permissionGroup, string permName, ILocalizableString displayName)
     {
-        var permission = groupPerm.GetPermissionOrNull(permName);
+        var permission = permissionGroup.GetPermissionOrNull(permName);
 
         if (permission is null)
         {
-            permission = groupPerm.AddPermission(
+            permission = permissionGroup.AddPermission(
                 permName,
                 displayName,
                 MultiTenancySides.Both
